@@ -200,7 +200,7 @@ namespace g2nk_cs_klient
 		private void savelog_Click(object sender, System.EventArgs e)
 		{
 			string path_to_file = "./log.txt";
-			Encoding encoding = Encoding.ASCII;
+			Encoding encoding = Encoding.UTF8;
 			System.IO.StreamWriter streamwriter = new System.IO.StreamWriter(path_to_file, false, encoding);
 			streamwriter.Write(debuglog.Text);
 			streamwriter.Close();

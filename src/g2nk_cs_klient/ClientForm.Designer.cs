@@ -366,7 +366,7 @@ namespace g2nk_cs_klient
 			this.setfokus.TabIndex = 25;
 			this.setfokus.Text = "Powiąż NPC";
 			this.setfokus.UseVisualStyleBackColor = true;
-			this.setfokus.Click += new System.EventHandler(this.setfokus_Click_1);
+			this.setfokus.Click += new System.EventHandler(this.setfokus_Click);
 			this.button1.Location = new System.Drawing.Point(0, 150);
 			this.button1.Name = "button1";
 			this.button1.Size = new System.Drawing.Size(273, 27);

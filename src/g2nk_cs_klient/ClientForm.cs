@@ -162,21 +162,21 @@ namespace g2nk_cs_klient
 			zbox.Text = "";
 			uint B = 0;
 			IntPtr Pplayerbase = new System.IntPtr(playerbaseaddy);
-			kernel32.ReadProcessMemory(RemoteProcess, Pplayerbase, buffer, 10, B);
+			kernel32.ReadProcessMemory(RemoteProcess, Pplayerbase, buffer, 4, B);
 			playerbase = System.BitConverter.ToUInt32(buffer, 0);
 			pointer = playerbase + 0x48;
 			IntPtr Pdata = new System.IntPtr(pointer);
-			kernel32.ReadProcessMemory(RemoteProcess, Pdata, buffer, 10, B);
+			kernel32.ReadProcessMemory(RemoteProcess, Pdata, buffer, 4, B);
 			xbox.Text = System.Convert.ToString(System.BitConverter.ToSingle(buffer, 0));
 			uint C = 0;
 			pointery = playerbase + 0x68;
 			IntPtr Pdatay = new System.IntPtr(pointery);
-			kernel32.ReadProcessMemory(RemoteProcess, Pdatay, buffery, 10, C);
+			kernel32.ReadProcessMemory(RemoteProcess, Pdatay, buffery, 4, C);
 			ybox.Text = System.Convert.ToString(System.BitConverter.ToSingle(buffery, 0));
 			uint D = 0;
 			pointerz = playerbase + 0x58;
 			IntPtr Pdataz = new System.IntPtr(pointerz);
-			kernel32.ReadProcessMemory(RemoteProcess, Pdataz, bufferz, 10, D);
+			kernel32.ReadProcessMemory(RemoteProcess, Pdataz, bufferz, 4, D);
 			zbox.Text = System.Convert.ToString(System.BitConverter.ToSingle(bufferz, 0));
 			debuglog.Text = debuglog.Text + "Playerbaseaddress: " + playerbaseaddy + " Playerbaseadressvalue: " + playerbase + "\r\n";
 		}

@@ -834,8 +834,8 @@ namespace g2nk_cs_klient
 				}
 				SMemory.WriteInt(RemoteProcess, playerbase + 0x1B8, int.Parse(moveparts[8]));
 				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x3C, float.Parse(moveparts[9]));
-				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x44, float.Parse(moveparts[10]));
-				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x40, float.Parse(moveparts[11]));
+				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x40, float.Parse(moveparts[10]));
+				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x44, float.Parse(moveparts[11]));
 				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x64, float.Parse(moveparts[12]));
 				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x5C, float.Parse(moveparts[13]));
 				SMemory.WriteFloat(RemoteProcess, otherfokusguid + 0x60, float.Parse(moveparts[14]));

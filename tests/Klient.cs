@@ -156,6 +156,12 @@ namespace g2nk_cs_klient.Tests
 			Thread.Sleep(200);
 		}
 
+		/// <summary>Ends the stream, as a server that closes the connection does.</summary>
+		public void Close()
+		{
+			client.Shutdown(SocketShutdown.Send);
+		}
+
 		public void Dispose()
 		{
 			if (client != null)

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Magic;
@@ -65,13 +66,18 @@ namespace g2nk_cs_klient.Tests
 		}
 
 		[Fact]
-		public void Connect_logs_an_unexpected_packet()
+		public void Connect_logs_an_unexpected_packet_once_and_without_the_bytes_before_it()
 		{
 			using (Klient k = new Klient())
 			using (Serwer serwer = k.Connect())
 			{
+				serwer.Send("AUTH OK");
 				serwer.Send("HELLO ");
-				k.WaitFor(() => k.Log.Contains("[Authclient] Unexpected Packet: HELLO  Length: "));
+				serwer.Close();
+				Stopwatch czas = Stopwatch.StartNew();
+				k.WaitFor(() => czas.ElapsedMilliseconds > 500);
+				Assert.Contains("[Authclient] Unexpected Packet: HELLO  Length: ", k.Log);
+				Assert.Single(Regex.Matches(k.Log, "Unexpected Packet"));
 			}
 		}
 
@@ -88,17 +94,23 @@ namespace g2nk_cs_klient.Tests
 		}
 
 		[Fact]
-		public void J6_disconnect_closes_the_stream_and_enables_connect()
+		public void J6_disconnect_closes_the_stream_and_connect_works_again()
 		{
 			using (Klient k = new Klient())
-			using (Serwer serwer = k.Connect())
 			{
-				k.Click("disconnect_Click");
-				Assert.Contains("tcpclient.connected: True\r\n", k.Log);
-				Assert.Contains("tcpclient.Connected:False", k.Log);
-				Assert.False(k.Form.networkstream.CanRead);
-				Assert.True(k.Get<Button>("connect").Enabled);
-				Assert.False(k.Get<Button>("disconnect").Enabled);
+				using (Serwer serwer = k.Connect())
+				{
+					k.Click("disconnect_Click");
+					Assert.Contains("tcpclient.connected: True\r\n", k.Log);
+					Assert.Contains("tcpclient.Connected:False", k.Log);
+					Assert.False(k.Form.networkstream.CanRead);
+					Assert.True(k.Get<Button>("connect").Enabled);
+					Assert.False(k.Get<Button>("disconnect").Enabled);
+				}
+				using (Serwer again = k.Connect())
+				{
+					Assert.True(k.Get<Button>("disconnect").Enabled);
+				}
 			}
 		}
 

@@ -86,6 +86,8 @@ namespace g2nk_cs_klient
 				debuglog.Text = debuglog.Text + " Nie wpisałeś IP Serwera!\r\n";
 				return;
 			}
+			tcpclient = new System.Net.Sockets.TcpClient();
+			networkthread = new System.Threading.Thread(new System.Threading.ThreadStart(handlenetwork));
 			try
 			{
 				tcpclient.Connect(ipbox.Text, 1337);
@@ -124,6 +126,7 @@ namespace g2nk_cs_klient
 					debuglog.Text = debuglog.Text + "Connection lost!\r\n";
 					networkstream.Close();
 					tcpclient.Close();
+					return;
 				}
 			}
 			setfokus.Enabled = true;
@@ -776,7 +779,11 @@ namespace g2nk_cs_klient
 			{
 				try
 				{
-					networkstream.Read(receivebuffer, 0, tcpclient.ReceiveBufferSize);
+					System.Array.Clear(receivebuffer, 0, receivebuffer.Length);
+					if (networkstream.Read(receivebuffer, 0, tcpclient.ReceiveBufferSize) == 0)
+					{
+						throw new System.IO.EndOfStreamException();
+					}
 					returndata = System.Text.Encoding.ASCII.GetString(receivebuffer);
 					debuglog.Invoke(UpdateDelegate);
 				}
@@ -784,6 +791,7 @@ namespace g2nk_cs_klient
 				{
 					networkstream.Close();
 					tcpclient.Close();
+					return;
 				}
 				System.Threading.Thread.Sleep(50);
 			}

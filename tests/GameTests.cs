@@ -108,6 +108,10 @@ namespace g2nk_cs_klient.Tests
 			using (Serwer serwer = k.Connect())
 			{
 				k.Click("btnRun_Click");
+				// The binding waits for the game in the background: the window keeps answering.
+				Stopwatch czas = Stopwatch.StartNew();
+				k.WaitFor(() => !k.Get<System.Windows.Forms.Timer>("tmrMyNpcPointer").Enabled);
+				Assert.True(czas.Elapsed.TotalSeconds < 5, "Okno nie odpowiadało przez " + czas.Elapsed);
 				k.WaitFor(() => serwer.Received.Contains(Move), 40);
 				Assert.Contains(Create + "MOVE ", serwer.Received);
 			}
@@ -127,6 +131,9 @@ namespace g2nk_cs_klient.Tests
 				k.Get<TabControl>("tabZakladki").SelectedTab = k.Get<TabPage>("tabDev");
 				k.Get<Button>("setfokus").PerformClick();
 				k.WaitFor(() => serwer.Received.Contains(Create + Move + "MOVE "));
+				// Binding again sends the player once more while the moves go on.
+				k.Get<Button>("setfokus").PerformClick();
+				k.WaitFor(() => serwer.Received.LastIndexOf(Create) > serwer.Received.IndexOf(Create));
 			}
 		}
 
@@ -159,7 +166,7 @@ namespace g2nk_cs_klient.Tests
 		}
 
 		[Fact]
-		public void Hit_state_is_sent_as_26_and_starts_tmrBSHited()
+		public void Hit_state_is_sent_as_26_and_tmrBSHited_ticks()
 		{
 			using (Klient k = new Klient())
 			using (Process game = Klient.StartGame())
@@ -171,6 +178,7 @@ namespace g2nk_cs_klient.Tests
 				k.Click("setfokus_Click");
 				k.WaitFor(() => serwer.Received.Contains("MOVE 0 100 200 300 100 10 20 15 26 100 "));
 				k.WaitFor(() => k.Get<System.Windows.Forms.Timer>("tmrBSHited").Enabled);
+				k.WaitFor(() => k.Form.iHit > 0);
 			}
 		}
 	}

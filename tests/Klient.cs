@@ -107,6 +107,8 @@ namespace g2nk_cs_klient.Tests
 				game.Kill();
 				game.WaitForExit();
 			}
+			// The movement thread logs its end into the form: let it, before the form goes.
+			WaitFor(() => !Form.movementthread.IsAlive);
 			Form.Dispose();
 			Directory.SetCurrentDirectory(previous);
 			Directory.Delete(folder, true);

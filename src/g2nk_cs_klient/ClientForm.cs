@@ -240,6 +240,11 @@ namespace g2nk_cs_klient
 			System.Text.Encoding enc = System.Text.Encoding.ASCII;
 			byte[] createbytes = enc.GetBytes("CREATEPLAYER " + System.Environment.MachineName + " " + x + " " + y + " " + z + " " + Rot1 + " " + act + " " + F4AniHand + " " + F4AniBody + " " + F4AniHead + " " + rdw1 + " " + rdw2 + " " + Trnstnd + " " + TrnstndNx + " " + Trnsprv + " " + Trnsprv1 + " " + wlkmd + " " + wlkmd2);
 			networkstream.Write(createbytes, 0, createbytes.Length);
+			if (movementthread.IsAlive)
+			{
+				return;
+			}
+			movementthread = new System.Threading.Thread(new System.Threading.ThreadStart(updatemovement));
 			movementthread.IsBackground = true;
 			movementthread.Priority = System.Threading.ThreadPriority.Normal;
 			movementthread.Start();
@@ -566,7 +571,19 @@ namespace g2nk_cs_klient
 				 if(playerbase != 0)
 				 {
 				 	 tmrMyNpcPointer.Enabled = false;
-				 	 setfokus_auto();
+				 	 System.Threading.Thread fokusthread = new System.Threading.Thread(new System.Threading.ThreadStart(delegate
+				 	 {
+				 	 	 try
+				 	 	 {
+				 	 	 	 setfokus_auto();
+				 	 	 }
+				 	 	 catch (Exception ex)
+				 	 	 {
+				 	 	 	 debuglog.Invoke(new System.Windows.Forms.MethodInvoker(delegate { debuglog.Text = debuglog.Text + ex.Message; }));
+				 	 	 }
+				 	 }));
+				 	 fokusthread.IsBackground = true;
+				 	 fokusthread.Start();
 				 }
 			}
 		}
@@ -691,6 +708,11 @@ namespace g2nk_cs_klient
 			int wlkmd2 = SMemory.ReadInt(RemoteProcess,playerbase+0x200);//wlkmd2
 			byte[] createbytes = System.Text.Encoding.ASCII.GetBytes("CREATEPLAYER "+System.Environment.MachineName+" "+x+" "+y+" "+z+" "+Rot1+" "+act+" "+F4AniHand+" "+F4AniBody+" "+F4AniHead+" "+rdw1+" "+rdw2+" "+Trnstnd+" "+TrnstndNx+" "+Trnsprv+" "+Trnsprv1+" "+wlkmd+" "+wlkmd2);
 			this.networkstream.Write(createbytes, 0, createbytes.Length);
+			if (this.movementthread.IsAlive)
+			{
+				return;
+			}
+			this.movementthread = new System.Threading.Thread(new System.Threading.ThreadStart(updatemovement));
 			this.movementthread.IsBackground = true;
 			this.movementthread.Priority = System.Threading.ThreadPriority.Normal;
 			this.movementthread.Start();	
@@ -705,7 +727,7 @@ namespace g2nk_cs_klient
 					byte[] movebytes;
 					if (iHit == 0 && SMemory.ReadByte(RemoteProcess, playerbase + 0x76C) == 26)
 					{
-						tmrBSHited.Enabled = true;
+						this.Invoke(new System.Windows.Forms.MethodInvoker(delegate { tmrBSHited.Enabled = true; }));
 						movebytes = System.Text.Encoding.ASCII.GetBytes("MOVE " + SessionID
 							+ " " + SMemory.ReadFloat(RemoteProcess, playerbase + 0x48, false)
 							+ " " + SMemory.ReadFloat(RemoteProcess, playerbase + 0x68, false)
@@ -768,7 +790,7 @@ namespace g2nk_cs_klient
 			}
 			catch (Exception ex)
 			{
-				debuglog.Text = debuglog.Text + ex.Message;
+				debuglog.Invoke(new System.Windows.Forms.MethodInvoker(delegate { debuglog.Text = debuglog.Text + ex.Message; }));
 			}
 		}
 

@@ -406,7 +406,6 @@ namespace g2nk_cs_klient
 							btnRun.Enabled = false;
 
 							Gothic2File.Close();
-							System.Net.WebClient client = new System.Net.WebClient();
 							try
 							{
 	//Basic HTTP Stream
@@ -417,7 +416,7 @@ namespace g2nk_cs_klient
 								// initiate the download loop
 								long ExeTotalLength = Gothic2Response.ContentLength;  
 								
-								streamexe = client.OpenRead("http://updates.example/gothic/nk/inne/Gothic2.exe");
+								streamexe = Gothic2Response.GetResponseStream();
 								PlaceExeOnDisk = new System.IO.MemoryStream();
 								int bytesSize = 0;
 								byte[] downBuffer = new byte [2048];
@@ -440,6 +439,10 @@ namespace g2nk_cs_klient
 							{
 								debuglog.Text = debuglog.Text + ay.Message + "\r\n";
 							}
+						}
+						else
+						{
+							Gothic2File.Close();
 						}
 
 					}
